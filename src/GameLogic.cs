@@ -144,8 +144,8 @@ namespace Sybetro
 		{
 			yield return new WaitForSeconds(0.1f);
 			UIGame.inst.grid.CenterById(id);
-			Ngui.inst.PlayersPanel.IsBuy = Ngui.inst.PlayersPanel.PlayersList.GetItem(id).IsBuy;
-			Ngui.inst.PlayersPanel.Price = Ngui.inst.PlayersPanel.PlayersList.GetItem(id).Price;
+			Ngui.inst.PlayersPanel.IsBuy = Ngui.inst.PlayersPanel.PlayersList.GetItem(UIGame.inst.grid.selectedIndex).IsBuy;
+			Ngui.inst.PlayersPanel.Price = Ngui.inst.PlayersPanel.PlayersList.GetItem(UIGame.inst.grid.selectedIndex).Price;
 		}
 		
 		public void Recentered()

@@ -114,7 +114,9 @@ namespace Sybetro
 			// This assumes CameraFollow is present, and it is the caller.
 			gameObject.AddComponent<CameraDeadFX>().cameraOffset = GetComponent<CameraFollow>().cameraOffset;
 			Destroy(GetComponent<CameraFollow>());
-			Destroy(GetComponent<PlayerController>());
+			// Disabled, not destroyed, so the OnDead of the death that follows still brings its
+			// coin count to the summary.
+			GetComponent<PlayerController>().enabled = false;
 			
 			if (actions.Count > 0)
 			{

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class TutorialPanel : MonoBehaviour
+{
+	public bool Visible
+	{
+		get
+		{
+			return gameObject.activeSelf;
+		}
+		set
+		{
+			gameObject.SetActive(value);
+		}
+	}
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Sybetro;
+using Xunit;
+
+public class LevelTests
+{
+	static GridBlock[] Rows()
+	{
+		GridBlock[] rows = UnityEngine.Object.FindObjectsOfType<GridBlock>();
+		Array.Sort(rows, (a, b) => a.transform.position.z.CompareTo(b.transform.position.z));
+		return rows;
+	}
+
+	[Fact]
+	public void RowsAreKeptAheadByChanceAndRemovedBehindWithTheGrid()
+	{
+		Game.Start(true, 6);
+		GridBlock[] rows = Rows();
+		Assert.Equal(22, rows.Length);
+		Dictionary<string, int> kinds = new Dictionary<string, int>();
+		HashSet<float> shades = new HashSet<float>();
+		for (int i = 0; i < rows.Length; i++)
+		{
+			Transform row = rows[i].transform;
+			Assert.Equal(i * Grid.CELL_SIZE, row.position.z);
+			Assert.False(row.name == "Road(Clone)" && rows[i - 1].name.Contains("Road"));
+			kinds[row.name] = kinds.ContainsKey(row.name) ? kinds[row.name] + 1 : 1;
+			if (row.name.StartsWith("Water"))
+			{
+				Assert.Equal(2, Array.FindAll(row.GetComponentsInChildren<Transform>(), t => t.name == "Waterfall(Clone)").Length);
+			}
+			if (row.name.StartsWith("Land"))
+			{
+				Assert.Equal(0.75f, row.GetChild(1).GetComponent<Renderer>().material.color.r, 3);
+				shades.Add(row.GetChild(0).GetComponent<Renderer>().material.color.r);
+				Assert.Contains(row.GetComponentsInChildren<Transform>(), t => t.position.x == -Grid.CELL_SIZE);
+			}
+		}
+		Assert.Equal(new HashSet<float> { 1, 0.95f }, shades);
+		Assert.True(kinds["Land(Clone)"] > kinds["Road(Clone)"]);
+		Assert.Contains("RoadMarking(Clone)", kinds.Keys);
+		Assert.Contains("Rail(Clone)", kinds.Keys);
+		Assert.Contains("WaterLily", kinds.Keys);
+		Assert.NotEmpty(Game.All<Transform>(t => t.tag == "Gold"));
+
+		GridObject obstacle = Array.Find(UnityEngine.Object.FindObjectsOfType<GridObject>(), o => o.transform.position.z > 150);
+		Camera.main.transform.position += Vector3.forward * 150;
+		Engine.Run(0.5f);
+		Camera.main.transform.position += Vector3.forward * 150;
+		Engine.Run(0.5f);
+		rows = Rows();
+		Assert.Equal(22, rows.Length);
+		Assert.InRange(Camera.main.transform.position.z - rows[0].transform.position.z, 54 - Grid.CELL_SIZE, 54);
+		Assert.False(Grid.inst.IsFree(obstacle.transform.position));
+		GridBlock land = Array.FindLast(rows, r => r.name == "Land(Clone)");
+		Assert.True(Grid.inst.IsFree(land.transform.position + Vector3.right * Grid.CELL_SIZE * 4));
+	}
+
+	[Fact]
+	public void LanesStartFilledAndCarsCrossTheirLaneAndGo()
+	{
+		Game.Start(true, 6);
+		GridBlock road = Array.Find(Rows(), r => r.name == "Road(Clone)");
+		Transform car = Array.Find(Game.All<Transform>(t => t.name == "Car(Clone)"), t => t.position.z == road.transform.position.z);
+		float x = car.position.x;
+		Engine.Run(0.5f);
+		Assert.NotEqual(x, car.position.x);
+		Game.RunUntil(() => car == null, 30);
+	}
+
+	[Fact]
+	public void TrainSignalClosesOnEachTrainAndOpensThreeSecondsLater()
+	{
+		Game.Start(true, 6);
+		GridBlock rail = Array.Find(Rows(), r => r.name == "Rail(Clone)");
+		Animator signal = rail.GetComponent<Animator>();
+		Game.RunUntil(() => signal.GetCurrentAnimatorStateInfo(0).IsName("Close"), 10);
+		Assert.True(rail.GetComponent<AudioSource>().isPlaying);
+		Engine.Run(2.9f);
+		Assert.True(signal.GetCurrentAnimatorStateInfo(0).IsName("Close"));
+		Engine.Run(0.2f);
+		Assert.True(signal.GetCurrentAnimatorStateInfo(0).IsName("Open"));
+	}
+}
