@@ -68,6 +68,12 @@ public class LevelTests
 		Engine.Run(0.5f);
 		Assert.NotEqual(x, car.position.x);
 		Game.RunUntil(() => car == null, 30);
+
+		Transform log = null;
+		Game.RunUntil(() => (log = Array.Find(Game.All<Transform>(t => t.GetComponent<LogObject>() != null), t => t.forward.x > 0 ? t.position.x < -Grid.CELL_SIZE : t.position.x > Grid.CELL_SIZE * 10)) != null, 30);
+		Vector3 at = log.position;
+		Engine.Step();
+		Assert.Equal(12 * 2.5f * Engine.frameTime, Vector3.Distance(at, log.position), 3);
 	}
 
 	[Fact]
