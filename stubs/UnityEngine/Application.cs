@@ -35,7 +35,7 @@ namespace UnityEngine
 		{
 			if (type != LogType.Log)
 			{
-				Console.Error.WriteLine(type + ": " + condition + stackTrace);
+				Console.Error.WriteLine((type + ": " + condition + " " + stackTrace).Trim());
 			}
 			if (logMessageReceived != null)
 			{
