@@ -102,14 +102,14 @@ namespace Sybetro
 		GameObject GetRandomBlock()
 		{
 			// Weighted pick: chances 5 and 3 give val in 0..7. The first prefab whose running sum
-			// reaches val is returned.
+			// exceeds val is returned.
 			int val = Random.Range(0, chanceMax);
 			int sum = 0;
 			for(int i = 0, length = Prefabs.Count; i < length; i++) 
 			{
 				ChancePrefab prefab = Prefabs[i];
 				sum += prefab.chance;
-				if(sum >= val) 
+				if(sum > val) 
 				{
 					// A road directly after a road is replaced by RoadMarking. lastSpawnName stays
 					// a road, so a third road is replaced too.

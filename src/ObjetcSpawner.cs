@@ -96,7 +96,7 @@ namespace Sybetro
 		}
 
 		/// <summary>
-		/// Weighted pick that returns the first entry whose running sum reaches val.
+		/// Weighted pick that returns the first entry whose running sum exceeds val.
 		/// </summary>
 		SpawnerData GetRandomObject(SpawnerData[] array, int chanceAll)
 		{
@@ -105,7 +105,7 @@ namespace Sybetro
 			for(int i = 0, length = array.Length; i < length; i++) 
 			{
 				sum += array[i].chance;
-				if(sum >= val) 
+				if(sum > val) 
 				{
 					return array[i];
 				}

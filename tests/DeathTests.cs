@@ -8,7 +8,7 @@ public class DeathTests
 	[Fact]
 	public void ACarFlattensThePlayerAndTheSummaryShowsAScreenshot()
 	{
-		Game.Start(true, 6);
+		Game.Start(true, 24);
 		float lane = Array.Find(UnityEngine.Object.FindObjectsOfType<GridBlock>(), r => r.name == "Road(Clone)").transform.position.z;
 		Transform car = null;
 		Game.RunUntil(() => (car = Array.Find(Game.All<Transform>(t => t.name == "Car(Clone)"), t => t.position.z == lane

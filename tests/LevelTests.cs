@@ -16,7 +16,7 @@ public class LevelTests
 	[Fact]
 	public void RowsAreKeptAheadByChanceAndRemovedBehindWithTheGrid()
 	{
-		Game.Start(true, 6);
+		Game.Start(true, 24);
 		GridBlock[] rows = Rows();
 		Assert.Equal(22, rows.Length);
 		Dictionary<string, int> kinds = new Dictionary<string, int>();
@@ -59,9 +59,32 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void EachRowKindIsPickedByItsOwnChance()
+	{
+		Game.Start();
+		foreach (string level in new string[] { "LevelTutorial", "LevelBlock", "LevelBoat" })
+		{
+			Scene.prefabs[level].GetComponent<GridBlockSpawner>().Prefabs = new List<ChancePrefab> { Chance("Rail", 0), Chance("Land", 1), Chance("Water", 1) };
+		}
+		UIGame.inst.PlayAgain();
+		Engine.Run(0.5f);
+		GridBlock[] rows = Rows();
+		Assert.DoesNotContain(rows, r => r.name == "Rail(Clone)");
+		Assert.Contains(rows, r => r.name == "Water(Clone)");
+	}
+
+	static ChancePrefab Chance(string prefab, int chance)
+	{
+		ChancePrefab entry = new ChancePrefab();
+		entry.prefab = Scene.prefabs[prefab];
+		entry.chance = chance;
+		return entry;
+	}
+
+	[Fact]
 	public void LanesStartFilledAndCarsCrossTheirLaneAndGo()
 	{
-		Game.Start(true, 6);
+		Game.Start(true, 24);
 		GridBlock road = Array.Find(Rows(), r => r.name == "Road(Clone)");
 		Transform car = Array.Find(Game.All<Transform>(t => t.name == "Car(Clone)"), t => t.position.z == road.transform.position.z);
 		float x = car.position.x;
@@ -79,7 +102,7 @@ public class LevelTests
 	[Fact]
 	public void TrainSignalClosesOnEachTrainAndOpensThreeSecondsLater()
 	{
-		Game.Start(true, 6);
+		Game.Start(true, 24);
 		GridBlock rail = Array.Find(Rows(), r => r.name == "Rail(Clone)");
 		Animator signal = rail.GetComponent<Animator>();
 		Game.RunUntil(() => signal.GetCurrentAnimatorStateInfo(0).IsName("Close"), 10);

@@ -10,7 +10,7 @@ public class WaterTests
 	[Fact]
 	public void LandingOnALilyPadRidesIt()
 	{
-		Game.Start(true, 6);
+		Game.Start(true, 24);
 		Game.Player.transform.position = new Vector3(36, 0, 36);
 		Game.Play();
 		Assert.Equal("Lily(Clone)", Game.Player.transform.parent.name);
@@ -20,7 +20,7 @@ public class WaterTests
 	[Fact]
 	public void LandingOnALogRidesItOnACoveredCellUntilTheBoardsSide()
 	{
-		Game.Start(true, 6);
+		Game.Start(true, 24);
 		LogObject log = null;
 		Game.RunUntil(() => (log = Array.Find(UnityEngine.Object.FindObjectsOfType<LogObject>(), l => l.name.StartsWith("Log") && l.transform.position.z == Lane
 			&& ToEdge(l.transform) > 9 && ToEdge(l.transform) < 18)) != null, 30);
@@ -64,7 +64,7 @@ public class WaterTests
 	[Fact]
 	public void LandingInWaterSinksThePlayerTwoCellsAndEndsTheRun()
 	{
-		Game.Start(true, 6);
+		Game.Start(true, 24);
 		float x = 0;
 		Game.RunUntil(() => OpenWater(out x), 30);
 		Game.Player.transform.position = new Vector3(x, 0, Lane - Grid.CELL_SIZE);
