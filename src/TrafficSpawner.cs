@@ -30,12 +30,12 @@ namespace Sybetro
 		{
 			objectsList = new List<Transform>();
 
-			// Rerolls until this lane's speed differs from the previous lane's by at least 3. A
-			// range of 3 or less is accepted as is, since the gap may be unreachable.
+			// Rerolls until this lane's speed differs from the previous lane's by at least 3. Where
+			// the range holds no speed more than 3 from it, the first roll is accepted as is.
 			while(true)
 			{
 				speed = Random.Range(speedRand.x, speedRand.y);
-				if(Mathf.Abs(lastSpeed - speed) >= 3 || Mathf.Abs(speedRand.y - speedRand.x) <= 3)
+				if(Mathf.Abs(lastSpeed - speed) >= 3 || Mathf.Max(speedRand.y - lastSpeed, lastSpeed - speedRand.x) <= 3)
 					break;
 			}
 			lastSpeed = speed;
@@ -176,6 +176,7 @@ namespace Sybetro
 					Spawner.Destroy(objectsList[len].gameObject);
 				}
 			}
+			objectsList.Clear();
 		}
 	}
 }

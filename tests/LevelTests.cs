@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using UnityEngine;
 using Sybetro;
 using Xunit;
@@ -79,6 +80,21 @@ public class LevelTests
 		entry.prefab = Scene.prefabs[prefab];
 		entry.chance = chance;
 		return entry;
+	}
+
+	[Fact]
+	public void LanesOfTheDefaultSpeedsStartOneAfterAnother()
+	{
+		Game.Start(true, 24);
+		Task lanes = Task.Run(() =>
+		{
+			for (int i = 0; i < 10; i++)
+			{
+				new GameObject("Lane").AddComponent<TrafficSpawner>().Prefabs = new GameObject[] { Scene.prefabs["Car"] };
+				Engine.Step();
+			}
+		});
+		Assert.True(lanes.Wait(TimeSpan.FromSeconds(10)));
 	}
 
 	[Fact]
