@@ -267,6 +267,9 @@ namespace Sybetro
 			cam.Render();
 			texPanel.ReadPixels(new Rect((W-size)/2, (H-size)/2, size, size), 0, 0, false);
 			texPanel.Apply();
+			cam.targetTexture = null;
+			RenderTexture.active = null;
+			RenderTexture.ReleaseTemporary(targetTexture);
 			cam.enabled = false;
 			
 			Ngui.inst.SummaryPanel.ScreenshotTexture = texPanel;

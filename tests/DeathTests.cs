@@ -23,6 +23,8 @@ public class DeathTests
 		Texture shot = Ngui.inst.SummaryPanel.Screenshot.mainTexture;
 		Assert.Equal(540, shot.width);
 		Assert.Equal(540, shot.height);
+		Assert.Null(RenderTexture.active);
+		Assert.Null(Camera.main.transform.GetChild(0).GetComponent<Camera>().targetTexture);
 	}
 
 	[Fact]

@@ -12,5 +12,10 @@ namespace UnityEngine
 			texture.height = height;
 			return texture;
 		}
+
+		// Nothing is pooled here, so there is nothing to give back.
+		public static void ReleaseTemporary(RenderTexture temp)
+		{
+		}
 	}
 }
