@@ -70,7 +70,7 @@ public static class Scene
 		return data;
 	}
 
-	static ChancePrefab Chance(GameObject prefab, int chance)
+	public static ChancePrefab Chance(GameObject prefab, int chance)
 	{
 		ChancePrefab data = new ChancePrefab();
 		data.prefab = prefab;

@@ -65,21 +65,14 @@ public class LevelTests
 		Game.Start();
 		foreach (string level in new string[] { "LevelTutorial", "LevelBlock", "LevelBoat" })
 		{
-			Scene.prefabs[level].GetComponent<GridBlockSpawner>().Prefabs = new List<ChancePrefab> { Chance("Rail", 0), Chance("Land", 1), Chance("Water", 1) };
+			Scene.prefabs[level].GetComponent<GridBlockSpawner>().Prefabs = new List<ChancePrefab> { Scene.Chance(Scene.prefabs["Rail"], 0),
+				Scene.Chance(Scene.prefabs["Land"], 1), Scene.Chance(Scene.prefabs["Water"], 1) };
 		}
 		UIGame.inst.PlayAgain();
 		Engine.Run(0.5f);
 		GridBlock[] rows = Rows();
 		Assert.DoesNotContain(rows, r => r.name == "Rail(Clone)");
 		Assert.Contains(rows, r => r.name == "Water(Clone)");
-	}
-
-	static ChancePrefab Chance(string prefab, int chance)
-	{
-		ChancePrefab entry = new ChancePrefab();
-		entry.prefab = Scene.prefabs[prefab];
-		entry.chance = chance;
-		return entry;
 	}
 
 	[Fact]
