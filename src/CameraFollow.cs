@@ -70,7 +70,7 @@ namespace Sybetro
 		/// <summary>
 		/// A new furthest row pulls the push back by 5, which rewards forward progress.
 		/// </summary>
-		public void Bla()
+		public void OnJumpForward()
 		{
 			if (curZ < transform.position.z)
 			{

@@ -49,7 +49,7 @@ namespace Sybetro
 		{
 			if (dir.z > 0)
 			{
-				target.GetComponent<CameraFollow>().Bla();
+				target.GetComponent<CameraFollow>().OnJumpForward();
 			}
 			Transform obj = Grid.GetObject(end);
 			if (obj != null)
