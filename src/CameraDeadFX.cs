@@ -21,8 +21,8 @@ namespace Sybetro
 			
 			// The dead camera stays within the board in x (0 to 8 cells) and never goes behind the
 			// first row.
-			pos.x = Mathf.Clamp(pos.x, 0, 8 * Grid.CELLSIZE);
-			pos.z = Mathf.Max(pos.z, Grid.CELLSIZE);
+			pos.x = Mathf.Clamp(pos.x, 0, 8 * Grid.CELL_SIZE);
+			pos.z = Mathf.Max(pos.z, Grid.CELL_SIZE);
 			
 			float oldY = camera.position.y;
 			

@@ -280,7 +280,7 @@ namespace Sybetro
 
 			player = Instantiate(p.go) as GameObject;
 			player.layer = 0;
-			player.transform.position = new Vector3(Grid.CELLSIZE * 4, 0, Grid.CELLSIZE);
+			player.transform.position = new Vector3(Grid.CELL_SIZE * 4, 0, Grid.CELL_SIZE);
 			player.transform.rotation = Quaternion.Euler(0, 180, 0);
 
 		}
@@ -308,7 +308,7 @@ namespace Sybetro
 			if (player != null)
 			{
 				// One row is one cell and the start sits at row 1, so z of 5 cells scores 4.
-				score = (int)(player.transform.position.z / Grid.CELLSIZE) - 1;
+				score = (int)(player.transform.position.z / Grid.CELL_SIZE) - 1;
 			}
 			
 			// Reapplied every frame so the view follows orientation changes.

@@ -12,7 +12,6 @@ namespace Sybetro
 		public static Grid inst { get; private set;}
 
 		public const int CELL_SIZE = 9;
-		public const int CELLSIZE = CELL_SIZE;
 		public const int COLS = 9;
 		public const int GRID_SIZE = 360;
 

@@ -104,13 +104,13 @@ namespace Sybetro
 			
 			// On a forward or back hop, half-cell offsets to each side are checked too, so a log
 			// straddling the cell still catches the player.
-			if (Mathf.Abs(dir.z) == Grid.CELLSIZE)
+			if (Mathf.Abs(dir.z) == Grid.CELL_SIZE)
 			{
-				Vector3 offset = dir + Vector3.right * Grid.CELLSIZE * 0.5f;
+				Vector3 offset = dir + Vector3.right * Grid.CELL_SIZE * 0.5f;
 				log = Grid.GetLog(start + offset);
 				if (log == null)
 				{
-					offset = dir + Vector3.left * Grid.CELLSIZE * 0.5f;
+					offset = dir + Vector3.left * Grid.CELL_SIZE * 0.5f;
 					log = Grid.GetLog(start + offset);
 				}
 				if (log != null)

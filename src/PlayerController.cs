@@ -22,19 +22,19 @@ namespace Sybetro
 		{
 			if (Input.GetKeyUp(KeyCode.UpArrow) || Input.GetKeyUp(KeyCode.W))
 			{
-				movent.Jump(Vector3.forward * Grid.CELLSIZE);
+				movent.Jump(Vector3.forward * Grid.CELL_SIZE);
 			}
 			else if (Input.GetKeyUp(KeyCode.DownArrow) || Input.GetKeyUp(KeyCode.S))
 			{
-				movent.Jump(Vector3.back * Grid.CELLSIZE);
+				movent.Jump(Vector3.back * Grid.CELL_SIZE);
 			}
 			else if (Input.GetKeyUp(KeyCode.LeftArrow) || Input.GetKeyUp(KeyCode.A))
 			{
-				movent.Jump(Vector3.left * Grid.CELLSIZE);
+				movent.Jump(Vector3.left * Grid.CELL_SIZE);
 			}
 			else if (Input.GetKeyUp(KeyCode.RightArrow) || Input.GetKeyUp(KeyCode.D))
 			{
-				movent.Jump(Vector3.right * Grid.CELLSIZE);
+				movent.Jump(Vector3.right * Grid.CELL_SIZE);
 			}
 			else if (isDown)
 			{
@@ -82,7 +82,7 @@ namespace Sybetro
 			// A short tap, under 35 pixels, always jumps forward one cell.
 			if (dif.magnitude < 35)
 			{
-				dif = Vector3.forward * Grid.CELLSIZE;
+				dif = Vector3.forward * Grid.CELL_SIZE;
 				movent.Jump(dif);
 			}
 			else
@@ -98,7 +98,7 @@ namespace Sybetro
 					dif.x = 0;
 				}
 				// The drag direction is snapped to one axis and scaled to exactly one cell.
-				dif.Normalize();dif *= Grid.CELLSIZE;
+				dif.Normalize();dif *= Grid.CELL_SIZE;
 				movent.Jump(dif);
 			}
 

@@ -73,7 +73,7 @@ namespace Sybetro
 			
 			// The sink move is queued after Release cleared the list, so it is the only action
 			// left to play.
-			actions.Add(new MoveAction(transform, 0.3f, Vector3.down * Grid.CELLSIZE *2.0f));
+			actions.Add(new MoveAction(transform, 0.3f, Vector3.down * Grid.CELL_SIZE *2.0f));
 			Transform t = Instantiate(FXPrefabs.inst.WaterSplashing) as Transform;
 			t.position = transform.position;
 			
