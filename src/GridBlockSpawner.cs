@@ -71,7 +71,7 @@ namespace Sybetro
 		void RecalcBlocks()
 		{
 			lastPos = Vector3.zero;
-			for(int i = 0, list = blockList.Count; i < list; i++) 
+			for(int i = 0, length = blockList.Count; i < length; i++) 
 			{
 				GridBlock block = blockList[i];
 				Vector3 pos = block.transform.position;

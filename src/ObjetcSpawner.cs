@@ -115,11 +115,11 @@ namespace Sybetro
 
 		Transform CreateObject(SpawnerData[] Objects, int chanceAll)
 		{
-			SpawnerData chance = GetRandomObject(Objects, chanceAll);
+			SpawnerData data = GetRandomObject(Objects, chanceAll);
 
-			GameObject obj = Instantiate(chance.Prefab) as GameObject;
+			GameObject obj = Instantiate(data.Prefab) as GameObject;
 			obj.transform.parent = transform;
-			if(chance.randomRotate)
+			if(data.randomRotate)
 			{
 				float rot = Random.value * 360;
 				// Snaps down to a quarter turn: 200 becomes 180.
@@ -128,7 +128,7 @@ namespace Sybetro
 			}
 
 			// isGrid prefabs get a GridObject so their cell counts as occupied.
-			if(chance.isGrid && obj.GetComponent<GridObject>() == null) 
+			if(data.isGrid && obj.GetComponent<GridObject>() == null) 
 			{
 				obj.AddComponent<GridObject>();
 			}
