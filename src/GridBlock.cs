@@ -32,7 +32,7 @@ namespace Sybetro
 				waterfall = Instantiate(FXPrefabs.inst.Waterfall) as Transform;
 				waterfall.parent = transform;
 				waterfall.rotation = Quaternion.Euler(0, 0, 0);
-				waterfall.localPosition = new Vector3(4.5f + 9 * 8, -0.4f, 0);
+				waterfall.localPosition = new Vector3(4.5f + Grid.CELL_SIZE * 8, -0.4f, 0);
 			}
 			else
 			{
